@@ -183,4 +183,77 @@ namespace WindowsFormsApplication1
             Dist = Math.Sqrt((XX2 - XX1) * (XX2 - XX1) + (YY2 - YY1) * (YY2 - YY1)) / (0.9999 * (1 + (YY2 * (YY2 + YY1) + YY1 * YY1) / 243412710154614.0));
         }
     }
+
+    // メインウィンドウ
+    public class FoxHunter : Form
+    {
+        GLCD lcd = new GLCD();
+        GPSxy gps = new GPSxy();
+        System.Timers.Timer timer = new System.Timers.Timer(100);
+        public TextBox[] Deg = new TextBox[4];  // 測定点１緯度, 経度, 測定点２緯度, 経度(度)
+        public Button Calc = new Button();
+        public Label Result = new Label();
+        public Label SWState = new Label();
+
+        public FoxHunter()
+        {
+            Text = "FoxHunter";
+            ClientSize = new System.Drawing.Size(400, 150);
+            for (int i = 0; i < 4; i++)
+            {
+                Deg[i] = new TextBox();
+                Deg[i].SetBounds(10 + 95 * i, 10, 90, 20);
+                Controls.Add(Deg[i]);
+            }
+            Calc.Text = "計算";
+            Calc.SetBounds(10, 40, 90, 25);
+            Calc.Click += Calc_Click;
+            Result.Text = "測定点１緯度, 経度, 測定点２緯度, 経度(度)";
+            Result.SetBounds(10, 75, 380, 40);
+            SWState.SetBounds(10, 120, 380, 20);
+            Controls.AddRange(new Control[] { Calc, Result, SWState });
+            Load += FoxHunter_Load;
+            FormClosed += FoxHunter_FormClosed;
+        }
+
+        private void FoxHunter_Load(object sender, EventArgs e)
+        {
+            lcd.Open();
+            // 起動画面をLCDへ
+            System.Drawing.Bitmap bmp = Properties.Resources.welcome;
+            for (int x = 0; x < 128; x++)
+            {
+                for (int y = 0; y < 64; y++)
+                {
+                    if (bmp.GetPixel(x, y).GetBrightness() < 0.5)
+                    {
+                        lcd.Pict[x, y / 8] |= (byte)(1 << (y % 8));
+                    }
+                }
+            }
+            lcd.Paint();
+
+            // ボタンの監視
+            timer.SynchronizingObject = this;
+            timer.Elapsed += (s, ev) => SWState.Text = "SW: " + lcd.SW();
+            timer.Start();
+        }
+
+        private void Calc_Click(object sender, EventArgs e)
+        {
+            gps.Ltt1 = double.Parse(Deg[0].Text) * Math.PI / 180.0;
+            gps.Lgt1 = double.Parse(Deg[1].Text) * Math.PI / 180.0;
+            gps.Ltt2 = double.Parse(Deg[2].Text) * Math.PI / 180.0;
+            gps.Lgt2 = double.Parse(Deg[3].Text) * Math.PI / 180.0;
+            gps.DIST();
+            Result.Text = string.Format("x1 {0:F3} y1 {1:F3}  x2 {2:F3} y2 {3:F3}\n距離 {4:F2} m",
+                gps.XX1, gps.YY1, gps.XX2, gps.YY2, gps.Dist);
+        }
+
+        private void FoxHunter_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            timer.Stop();
+            lcd.Close();
+        }
+    }
 }
