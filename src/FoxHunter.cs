@@ -241,10 +241,20 @@ namespace WindowsFormsApplication1
 
         private void Calc_Click(object sender, EventArgs e)
         {
-            gps.Ltt1 = double.Parse(Deg[0].Text) * Math.PI / 180.0;
-            gps.Lgt1 = double.Parse(Deg[1].Text) * Math.PI / 180.0;
-            gps.Ltt2 = double.Parse(Deg[2].Text) * Math.PI / 180.0;
-            gps.Lgt2 = double.Parse(Deg[3].Text) * Math.PI / 180.0;
+            double[] v = new double[4];
+            for (int i = 0; i < 4; i++)
+            {
+                // 数値でない欄があれば計算しない
+                if (!double.TryParse(Deg[i].Text, out v[i]))
+                {
+                    Result.Text = "緯度経度を数値で入れてください";
+                    return;
+                }
+            }
+            gps.Ltt1 = v[0] * Math.PI / 180.0;
+            gps.Lgt1 = v[1] * Math.PI / 180.0;
+            gps.Ltt2 = v[2] * Math.PI / 180.0;
+            gps.Lgt2 = v[3] * Math.PI / 180.0;
             gps.DIST();
             Result.Text = string.Format("x1 {0:F3} y1 {1:F3}  x2 {2:F3} y2 {3:F3}\n距離 {4:F2} m",
                 gps.XX1, gps.YY1, gps.XX2, gps.YY2, gps.Dist);

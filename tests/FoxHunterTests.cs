@@ -17,6 +17,10 @@ namespace WindowsFormsApplication1
                 byte[] start = { 0xc0, 0x40, 0xb8 };
                 Assert.Equal(start.Concat(new byte[128]), FTDI.Devices[1].Written.Take(131));
 
+                // 空欄のままでは計算せず、入力を促す
+                form.Calc.PerformClick();
+                Assert.Contains("数値で", form.Result.Text);
+
                 form.Deg[0].Text = "35.70";
                 form.Deg[1].Text = "136.30";
                 form.Deg[2].Text = "35.71";
