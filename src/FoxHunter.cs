@@ -93,7 +93,7 @@ namespace WindowsFormsApplication1
             E16 = E2 * E14;
 
             // 卯酉線曲率半径
-            N = A / Math.Sqrt(1 - E * E * Math.Sin(Ltt) * Math.Sin(Ltt));
+            N = A / Math.Sqrt(1 - E2 * Math.Sin(Ltt) * Math.Sin(Ltt));
 
             // 子午線弧長のテーラー展開の係数
             AA = 1 + 0.75 * E2 + 0.703125 * E4 + 0.68359375 * E6 +
@@ -164,7 +164,7 @@ namespace WindowsFormsApplication1
                         (9.0 + 4.0 * EE2)) / 24.0 + NN2 * ((-61.0 + TT2 * (58.0 - TT2 + 330.0 * EE2) - 270.0 * EE2)/(-720.0) + NN2 * (-1385.0 + TT2 * (3111.0 + TT2 * (-543.0 + TT2))) / (-40320.0))))) * 0.9999;
 
             YY = (N * (NN1 + NN2 * (NN1 * ((-1.0 + TT2 - EE2) / (-6.0) + NN2 *
-                        ((-5.0 + TT2 * (18.0 - TT * TT + 58.0 * EE2) - 14.0 * EE2) /(-120.0) + NN2 * (-61.0 + TT2 * (479.0 + TT2 * (-179.0 + TT2))) / (-5040.0))))))* 0.9999;
+                        ((-5.0 + TT2 * (18.0 - TT2 + 58.0 * EE2) - 14.0 * EE2) /(-120.0) + NN2 * (-61.0 + TT2 * (479.0 + TT2 * (-179.0 + TT2))) / (-5040.0))))))* 0.9999;
         }
 
         public void DIST()
