@@ -21,8 +21,8 @@ namespace WindowsFormsApplication1
         public double Lgt2;     // 測定点２経度(rad)
         public double XX1;       // 測定点１x(m)
         public double XX2;       // 測定点２x(m)
-        public double YY1;       // YY1(m)
-        public double YY2;       // YY2(m)
+        public double YY1;       // 測定点１y(m)
+        public double YY2;       // 測定点２y(m)
         public double Dist;    // 測定点間の距離
 
         private double Ltt0 = 0.62831853072;    // 投影の中心点緯度
