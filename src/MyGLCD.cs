@@ -85,7 +85,7 @@ namespace WindowsFormsApplication1
                 for (int column = 0; column < 64; column++)
                 {
                     ct[0] = Pict[column, page];
-                    FT2232B.Write(ct, 1, ref Wbyte);//PATA
+                    FT2232B.Write(ct, 1, ref Wbyte);//DATA
                     FT2232A.Write(op, 2, ref Wbyte);
                 }
                 //解像度128dot
@@ -95,7 +95,7 @@ namespace WindowsFormsApplication1
                 for (int column = 64; column < 128; column++)
                 {
                     ct[0] = Pict[column, page];
-                    FT2232B.Write(ct, 1, ref Wbyte);//PATA
+                    FT2232B.Write(ct, 1, ref Wbyte);//DATA
                     FT2232A.Write(op, 2, ref Wbyte);
                 }
                 op[0] = 0x2a;
